@@ -1,0 +1,10 @@
+public enum AdmofiAdPlacement
+{
+	TopLeft,
+	TopCenter,
+	TopRight,
+	Centered,
+	BottomLeft,
+	BottomCenter,
+	BottomRight
+}

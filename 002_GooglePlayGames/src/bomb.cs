@@ -1,0 +1,43 @@
+/*
+ * Destroys an enemy that touches the bomb, plays the bomb clip on the main camera's audio source,
+ * and spawns a flash and a blast; Update destroys the bomb 10 seconds after count is set.
+ */
+using UnityEngine;
+
+public class bomb : MonoBehaviour {
+	public GameObject blast1;
+	bool count;
+	float n;
+	public AudioSource camAudio;
+	public AudioClip bombClip;
+	public GameObject flash;
+	// Use this for initialization
+	void Start () {
+		n = 0;
+		camAudio=GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (count) {
+			n += 1 * Time.deltaTime;
+			if (n > 10) {
+				n = 0;
+				count=false;
+				Destroy(this.gameObject);
+			}
+		}
+	}
+	void OnTriggerEnter(Collider other){
+		if (other.tag == "enemy1" || other.tag == "enemy") {
+			camAudio.PlayOneShot(bombClip);
+			Destroy (other.gameObject);
+			Destroy (this.gameObject);
+			count = true;
+			Instantiate (flash, this.transform.position, Quaternion.identity);
+			// The blast appears where the enemy was, while the flash appears at the bomb.
+			Instantiate (blast1, other.transform.position, Quaternion.identity);
+		}
+
+	}
+}
