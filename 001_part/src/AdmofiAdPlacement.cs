@@ -1,3 +1,4 @@
+namespace admofisdk.hwagame.com;
 public enum AdmofiAdPlacement
 {
 	TopLeft,

@@ -1,4 +1,5 @@
 using UnityEngine;
+namespace admofisdk.hwagame.com;
 
 public class AdmofiAndroid
 {

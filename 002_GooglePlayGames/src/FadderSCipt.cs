@@ -33,7 +33,7 @@ public class FadderSCipt : MonoBehaviour {
 			canvasFadder.alpha = 1f - progress;
 			
 			yield return null;
-			timer += Time.deltaTime;
+			timer += Time.unscaledDeltaTime;
 		}
 		
 		canvasFadder.alpha = 0;
