@@ -81,7 +81,7 @@ public class CameraFollow : MonoBehaviour
         }
 
         // Example: with the camera at x 0 and the cube at x 8, 0 + 9 > 8, so the cube is caught.
-        if ((transform.position.x + 9) > cuba.transform.position.x)
+        if ((transform.position.x + 9) > cuba.transform.position.x && !cubaM.donotmove)
         {
             camAnim.Play("camerashake");
             Instantiate(blast, cuba.transform.position, Quaternion.identity);
