@@ -65,7 +65,9 @@ public static class Program
                 break;
             case "click":
                 var target = Engine.Behaviours().FirstOrDefault(b => (b is MenuController || b is PowerButton) && b.GetType().GetMethod(arg) != null);
+                var button = target == null ? null : Button(target, arg);
                 if (target == null) Console.WriteLine("no button " + arg);
+                else if (button != null && !button.interactable) Console.WriteLine(button.name + ": not interactable");
                 else target.GetType().GetMethod(arg).Invoke(target, null);
                 Frames(1);
                 break;
@@ -76,6 +78,15 @@ public static class Program
                 Console.WriteLine("commands: wait S, tap, swipe up/down/left/right, key up/down/left/right, escape, click METHOD, background, quit");
                 break;
         }
+    }
+
+    // The Button that calls the method: named as it, or as it less "button"; the armor power's is pd2button.
+    static Button Button(MonoBehaviour target, string method)
+    {
+        var name = method == "powerDefence2" ? "pd2button" : method;
+        var field = target.GetType().GetFields().FirstOrDefault(f => f.FieldType == typeof(Button)
+            && (string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(f.Name + "button", name, StringComparison.OrdinalIgnoreCase)));
+        return (Button)field?.GetValue(target);
     }
 
     static Vector3 Direction(string name)

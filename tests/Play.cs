@@ -17,7 +17,7 @@ public abstract class Play
     // A fresh start that waits out the splash, so level1 is loaded.
     protected static string Level1(params string[] commands)
     {
-        return Run(() => { Program.Start(); Program.Run("wait 9"); }, commands);
+        return Run(() => { Program.Start(); Program.Run("wait 9"); Program.Show(); }, commands);
     }
 
     protected static string Run(params string[] commands)
@@ -25,7 +25,7 @@ public abstract class Play
         return Run(() => { }, commands);
     }
 
-    static string Run(Action first, string[] commands)
+    protected static string Run(Action first, params string[] commands)
     {
         var output = new StringWriter();
         var console = Console.Out;
