@@ -68,7 +68,7 @@ namespace UnityEngine
         }
 
         // Runs a coroutine to its next yield; false once it has ended.
-        internal static bool Step(MonoBehaviour owner, IEnumerator routine)
+        internal static bool Step(IEnumerator routine)
         {
             try
             {
@@ -106,7 +106,7 @@ namespace UnityEngine
             foreach (var b in Behaviours()) if (b.started) Call(b, "Update");
             foreach (var b in Behaviours())
                 foreach (var routine in b.coroutines.ToArray())
-                    if (!b.gameObject.destroyed && !Step(b, routine)) b.coroutines.Remove(routine);
+                    if (!b.gameObject.destroyed && !Step(routine)) b.coroutines.Remove(routine);
             Objects.RemoveAll(o => o.destroyed);
             if (pendingLevel >= 0)
             {

@@ -137,8 +137,6 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-        public T GetComponentInParent<T>() where T : class { return gameObject.GetComponentInParent<T>(); }
-        public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
     }
 
     public class MonoBehaviour : Component
@@ -148,7 +146,7 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine)
         {
-            if (Engine.Step(this, routine)) coroutines.Add(routine);
+            if (Engine.Step(routine)) coroutines.Add(routine);
         }
     }
 
