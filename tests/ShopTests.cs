@@ -63,28 +63,15 @@ public class ShopTests : Play
                 Assert.Equal("$" + price, Text(power + "Textupgradeprice"));
                 Run("click " + power + "upgradebutton");
                 Assert.Equal(coins -= price, PlayerPrefs.GetInt("coins"));
+                if (power == "timer" || power == "armor")
+                    Assert.Equal(price == 200 ? 7 : price == 400 ? 10 : 15, PlayerPrefs.GetInt(power == "timer" ? "powerdef1" : "powerdef2"));
             }
             Assert.Equal(3, PlayerPrefs.GetInt(power + "level"));
             var button = (UnityEngine.UI.Button)typeof(PowerButton).GetField(power + "upgrade").GetValue(Power);
             Assert.False(button.interactable);
             Assert.Same(Power.upgraded, button.image.overrideSprite);
         }
-        Assert.Equal(new[] { 15, 15 }, new[] { PlayerPrefs.GetInt("powerdef1"), PlayerPrefs.GetInt("powerdef2") });
         Assert.Same(Power.star3, Power.bombstarimage.overrideSprite);
-    }
-
-    [Fact]
-    public void TimerAndArmorUpgradesSetTheirDurations()
-    {
-        Rich(10000);
-        foreach (var duration in new[] { 7, 10 })
-        {
-            Run("click timerupgradebutton", "click armorupgradebutton");
-            Assert.Equal(duration, PlayerPrefs.GetInt("powerdef1"));
-            Assert.Equal(duration, PlayerPrefs.GetInt("powerdef2"));
-        }
-        Assert.Same(Power.star2, Power.timerstarimage.overrideSprite);
-        Assert.Equal("$600", Text("armorTextupgradeprice"));
     }
 
     [Fact]
