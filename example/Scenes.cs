@@ -80,7 +80,7 @@ public static class Scenes
             var root = Name(parts[0], Box(Make(parts[0], "ladder", typeof(Collider)), 1, 0.5f, 21));
             Child(root, Make("marker", parts[1], typeof(Collider)), 0, 0, 0);
         }
-        var blast = Name("blast1", Name("blast", Make("blast", "Untagged", typeof(Destroyafter2sec))));
+        Name("blast1", Name("blast", Make("blast", "Untagged", typeof(Destroyafter2sec))));
         foreach (var effect in new[] { "chamak", "flash", "CubaBangflash" })
             Name(effect, Make(effect, "Untagged", typeof(Destroyafter2sec)));
         Name("coins", Box(Make("coin", "coins", typeof(Coins), typeof(Collider)), 0.5f, 0.5f, 0.5f));
@@ -136,7 +136,7 @@ public static class Scenes
         if (named.TryGetValue(key, out var value)) return value;
         if (typeof(MonoBehaviour).IsAssignableFrom(type))
         {
-            foreach (var go in new List<GameObject>(Engine.Objects).Concat(roots))
+            foreach (var go in Engine.Objects.Concat(roots))
                 foreach (var component in Components(go))
                     if (type.IsInstanceOfType(component)) return component;
             return null;

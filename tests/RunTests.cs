@@ -6,7 +6,6 @@ using Xunit;
 // enemies and the fade.
 public class RunTests : Play
 {
-    static CreaterScript Creater { get { return Cube.GetComponentInChildren<CreaterScript>(); } }
     static GameObject Camera { get { return GameObject.FindGameObjectWithTag("MainCamera"); } }
 
     [Fact]

@@ -109,17 +109,23 @@ public class ShopTests : Play
         Assert.Equal(0.02f, camera.dir);
     }
 
+    // A locked power gives its info note, an unlocked one with none left the buy note; then it gets some.
+    static void Unlock(string power, string method, int count)
+    {
+        Assert.Contains("infoAnim: infocome", Level1("click " + method));
+        PlayerPrefs.SetInt(power + "lock", 1);
+        Assert.Contains("infobuyAnim: infocome", Run("click " + method));
+        PlayerPrefs.SetInt(power + "count", count);
+    }
+
     [Fact]
     public void ArmorIsLockedThenBoughtThenShieldsTheCube()
     {
-        Assert.Contains("infoAnim: infocome", Level1("click powerDefence2"));
-        PlayerPrefs.SetInt("armorlock", 1);
-        Assert.Contains("infobuyAnim: infocome", Run("click powerDefence2"));
-        PlayerPrefs.SetInt("armorcount", 1);
+        Unlock("armor", "powerDefence2", 1);
         Run("tap", "click powerDefence2");
         Assert.Equal(1, Named("armor"));
         Assert.False(Power.pd2button.interactable);
-        var enemy = Spawn(Cube.GetComponentInChildren<CreaterScript>().Enemy3, 2.5f, 1, 0);
+        var enemy = Spawn(Creater.Enemy3, 2.5f, 1, 0);
         var output = Run("swipe up");
         Assert.DoesNotContain(enemy, Engine.Objects);
         Assert.Contains("sound: bombClip", output);
@@ -133,11 +139,8 @@ public class ShopTests : Play
     [Fact]
     public void WarriorsComeByLevelAndDestroyEnemies()
     {
-        Assert.Contains("infoAnim: infocome", Level1("click powerAttack1"));
-        PlayerPrefs.SetInt("warriorlock", 1);
-        Assert.Contains("infobuyAnim: infocome", Run("click powerAttack1"));
-        PlayerPrefs.SetInt("warriorcount", 4);
-        var enemy = Spawn(Cube.GetComponentInChildren<CreaterScript>().Enemy2, 3, 3, 0);
+        Unlock("warrior", "powerAttack1", 4);
+        var enemy = Spawn(Creater.Enemy2, 3, 3, 0);
         foreach (var level in new[] { 0, 1, 2, 3 })
         {
             PlayerPrefs.SetInt("warriorlevel", level);
@@ -153,11 +156,8 @@ public class ShopTests : Play
     [Fact]
     public void BigBangIsLockedThenBoughtThenBlasts()
     {
-        Assert.Contains("infoAnim: infocome", Level1("click cubaBang"));
-        PlayerPrefs.SetInt("banglock", 1);
-        Assert.Contains("infobuyAnim: infocome", Run("click cubaBang"));
-        PlayerPrefs.SetInt("bangcount", 1);
-        var enemy = Spawn(Cube.GetComponentInChildren<CreaterScript>().Enemy1, 4, 3, 2);
+        Unlock("bang", "cubaBang", 1);
+        var enemy = Spawn(Creater.Enemy1, 4, 3, 2);
         var output = Run("tap", "click cubaBang");
         Assert.Contains("Main Camera: camerashake", output);
         Assert.Equal(8, Power.directional.intensity);
@@ -190,7 +190,7 @@ public class ShopTests : Play
         Assert.Contains("bombtutAnim: shoptut", Run("swipe up"));
         Run("click bombAttack");
         var bomb = Engine.Objects.First(o => o.name == "bomb");
-        var enemy = Spawn(Cube.GetComponentInChildren<CreaterScript>().Enemy4, bomb.transform.position.x, bomb.transform.position.y, bomb.transform.position.z);
+        var enemy = Spawn(Creater.Enemy4, bomb.transform.position.x, bomb.transform.position.y, bomb.transform.position.z);
         Run("wait 0.1");
         Assert.DoesNotContain(enemy, Engine.Objects);
         Assert.DoesNotContain(bomb, Engine.Objects);

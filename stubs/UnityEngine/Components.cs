@@ -39,10 +39,13 @@ namespace UnityEngine
     {
         string last;
 
-        public void Play(string animation)
+        public void Play(string animation) { Show(this, ref last, animation); }
+
+        // Prints the object's new state when it differs from the last one it played.
+        internal static void Show(Component player, ref string last, string state)
         {
-            if (animation != last) Console.WriteLine(name + ": " + animation);
-            last = animation;
+            if (state != last) Console.WriteLine(player.name + ": " + state);
+            last = state;
         }
     }
 
@@ -50,11 +53,7 @@ namespace UnityEngine
     {
         string last;
 
-        public void Play(string stateName)
-        {
-            if (stateName != last) Console.WriteLine(name + ": " + stateName);
-            last = stateName;
-        }
+        public void Play(string stateName) { Animation.Show(this, ref last, stateName); }
 
         public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public void SetBool(string name, bool value) { bools[name] = value; }
