@@ -72,7 +72,7 @@ public static class Program
                 Frames(1);
                 break;
             case "background":
-                foreach (var b in Engine.Behaviours().ToList()) b.gameObject.SendMessage("OnApplicationPause", true);
+                foreach (var go in Engine.Behaviours().Select(b => b.gameObject).Distinct().ToList()) go.SendMessage("OnApplicationPause", true);
                 break;
             default:
                 Console.WriteLine("commands: wait S, tap, swipe up/down/left/right, key up/down/left/right, escape, click METHOD, background, quit");
