@@ -59,7 +59,7 @@ public class MenuTests : Play
         Assert.Same(manager, GameObject.Find(typeof(AdmofiAndroidManager).ToString()));
         Assert.Equal(showTime, never.GetComponent<NeverDestroy>().showTime);
         Assert.Equal("77", Text("coins"));
-        Assert.Single(Engine.Objects.FindAll(o => o.tag == "cuba"));
+        Assert.Equal(1, Count("cuba"));
     }
 
     [Fact]

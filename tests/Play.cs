@@ -48,6 +48,8 @@ public abstract class Play
 
     protected static GameObject Cube { get { return GameObject.FindGameObjectWithTag("cuba"); } }
 
+    protected static GameObject Camera { get { return GameObject.FindGameObjectWithTag("MainCamera"); } }
+
     protected static CreaterScript Creater { get { return Cube.GetComponentInChildren<CreaterScript>(); } }
 
     protected static T Scene<T>() where T : class { return GameObject.FindGameObjectWithTag("GameManager").GetComponent<T>(); }

@@ -6,8 +6,6 @@ using Xunit;
 // enemies and the fade.
 public class RunTests : Play
 {
-    static GameObject Camera { get { return GameObject.FindGameObjectWithTag("MainCamera"); } }
-
     [Fact]
     public void TutorialHintsShowOnceAtTwoFourAndSix()
     {

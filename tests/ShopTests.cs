@@ -98,7 +98,7 @@ public class ShopTests : Play
     public void TimerSlowsTheCameraForItsSeconds()
     {
         var output = Level1("tap", "click powerDefence1");
-        var camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>();
+        var camera = Camera.GetComponent<CameraFollow>();
         Assert.Contains("sound: timeraudio", output);
         Assert.Equal(0.008f, camera.dir);
         Run("wait 4.9");
