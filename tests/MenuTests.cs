@@ -170,7 +170,7 @@ public class MenuTests : Play
         var holder = new GameObject("holder");
         var test = holder.AddComponent<Test>();
         Engine.Add(holder);
-        Run("swipe up");
+        Run("swipe up", "swipe left");
         Assert.False(test.tap);
         Run("tap");
         Assert.True(test.tap);

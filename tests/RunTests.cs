@@ -53,6 +53,11 @@ public class RunTests : Play
         Assert.Equal(0.1f, Cube.transform.localScale.x);
         Assert.Single(Engine.Objects.FindAll(o => o.name == "blast"));
         Assert.Equal(0, Camera.GetComponent<CameraFollow>().dir);
+
+        // Caught stepping down into the camera: the catch stays caught, with one blast and one death.
+        output = Level1("tap", "swipe up", "swipe up", "swipe up", "wait 4.3", "swipe down");
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "sound: die"));
+        Assert.Single(Engine.Objects.FindAll(o => o.name == "blast"));
     }
 
     [Fact]

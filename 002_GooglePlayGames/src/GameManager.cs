@@ -181,10 +181,10 @@ public class GameManager : MonoBehaviour {
                 // authenticate user:
                 Social.localUser.Authenticate((bool success) =>
                 {
-                });
-                // submit score:
-                Social.ReportScore(PlayerPrefs.GetInt("topscore"), "LEADERBOARD_ID", (bool success) =>
-                {
+                    // submit score:
+                    Social.ReportScore(PlayerPrefs.GetInt("topscore"), "LEADERBOARD_ID", (bool success) =>
+                    {
+                    });
                 });
             }
         }

@@ -201,10 +201,9 @@ public class MenuController : MonoBehaviour {
 		else{
 			PlayGamesPlatform.Activate();
 			Social.localUser.Authenticate((bool success)=>{
+				Social.ReportScore(PlayerPrefs.GetInt("topscore"),"LEADERBOARD_ID", (bool success)=>{});
+				Social.ShowLeaderboardUI();
 			});
-
-			Social.ReportScore(PlayerPrefs.GetInt("topscore"),"LEADERBOARD_ID", (bool success)=>{});
-			Social.ShowLeaderboardUI();
 		}
 		
 	}

@@ -254,6 +254,8 @@ public class PowerButton : MonoBehaviour
 		else
 		{
 			this.warriorbuy.interactable = true;
+			this.warriorbutton.image.overrideSprite = null;
+			this.warriorcanvas.alpha = 1f;
 			if (PlayerPrefs.GetInt("warriorlevel") == 0)
 			{
 				this.warriorstarimage.overrideSprite = this.star;
@@ -290,6 +292,8 @@ public class PowerButton : MonoBehaviour
 		{
 			this.bangstarimage.overrideSprite = this.star3;
 			this.bangbuy.interactable = true;
+			this.bangButton.image.overrideSprite = null;
+			this.bangcanvas.alpha = 1f;
 			this.bangupgrade.interactable = false;
 			this.bangupgrade.image.overrideSprite = this.upgraded;
 			this.bangupgradepricecanvas.alpha = 0f;
@@ -329,6 +333,8 @@ public class PowerButton : MonoBehaviour
 		else
 		{
 			this.armorbuy.interactable = true;
+			this.armorbutton.image.overrideSprite = null;
+			this.armorcanvas.alpha = 1f;
 			if (PlayerPrefs.GetInt("armorlevel") == 0)
 			{
 				this.armorstarimage.overrideSprite = this.star;
@@ -412,6 +418,7 @@ public class PowerButton : MonoBehaviour
 			PlayerPrefs.SetInt("timercount", PlayerPrefs.GetInt("timercount") - 1);
 			this.cam.dir = 0.008f;
 			this.pd1 = true;
+			this.n = 0f;
 		}
 		this.powercount();
 	}

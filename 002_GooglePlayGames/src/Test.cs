@@ -39,7 +39,7 @@ public class Test : MonoBehaviour {
 						//The down Input
 					}
 				}
-				else{
+				else if(swipeDistHorizontal <= minSwipeDistX){
 					tap = true;
 				}
 				break;
