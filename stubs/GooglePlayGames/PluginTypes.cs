@@ -1,4 +1,4 @@
-// Stand-in for the Play Games plugin types that its files in 002_GooglePlayGames use and lack.
+// Stand-in for the Play Games plugin types that its files in src/GooglePlayGames use and lack.
 using System;
 
 namespace GooglePlayGames.BasicApi
