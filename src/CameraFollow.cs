@@ -30,7 +30,7 @@ public class CameraFollow : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        StartCoroutine(Destroy2Sec());
+        StartCoroutine(DelayedStartAd());
 
         // GetInt returns 0 for a missing key, so this branch runs only until "virgin" is set to 1.
         // It sets coins to 500 rather than adding to them.
@@ -101,7 +101,7 @@ public class CameraFollow : MonoBehaviour
     }
 
 
-    IEnumerator Destroy2Sec()
+    IEnumerator DelayedStartAd()
     {
         // Real time ignores Time.timeScale, so the ad comes one real second after start. Each
         // yield waits one frame.

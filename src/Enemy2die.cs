@@ -21,14 +21,14 @@ public class Enemy2die : MonoBehaviour {
 	}
     void soundgo()
     {
-        StartCoroutine(Destroy2Sec());
+        StartCoroutine(again());
     }
     // Update is called once per frame
     void Update () {
 	
 	}
 
-    IEnumerator Destroy2Sec()
+    IEnumerator again()
     {
         float showTime = Time.realtimeSinceStartup + 10f;
         while (Time.realtimeSinceStartup < showTime)

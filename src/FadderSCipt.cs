@@ -8,7 +8,7 @@ public class FadderSCipt : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(count());
+		StartCoroutine(FadeOut());
 
 	}
 	
@@ -17,7 +17,7 @@ public class FadderSCipt : MonoBehaviour {
 	
 	}
 
-	IEnumerator count(){
+	IEnumerator FadeOut(){
 		float waitTime = Time.realtimeSinceStartup + 0.1f;
 		while(Time.realtimeSinceStartup < waitTime)
 		{

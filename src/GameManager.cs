@@ -198,7 +198,7 @@ public class GameManager : MonoBehaviour {
         }
     }
 
-    IEnumerator Destroy2Sec()
+    IEnumerator DelayedResume()
     {
         float showTime = Time.realtimeSinceStartup + 1.5f;
         while (Time.realtimeSinceStartup < showTime)

@@ -122,7 +122,7 @@ public class MenuController : MonoBehaviour {
 		}
 		
 		pausecanvas.alpha = 0;
-			StartCoroutine(Destroy2Sec());	
+			StartCoroutine(DelayedPauseAd());	
 	}
 
 	public void resume(){
@@ -207,7 +207,7 @@ public class MenuController : MonoBehaviour {
 		}
 		
 	}
-	IEnumerator Destroy2Sec()
+	IEnumerator DelayedPauseAd()
 	{
 		float showTime = Time.realtimeSinceStartup + 1.5f;
 		while(Time.realtimeSinceStartup < showTime)

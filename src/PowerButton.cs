@@ -201,7 +201,7 @@ public class PowerButton : MonoBehaviour
 			this.armorbutton.image.overrideSprite = this.lockSprite;
 			this.armorcanvas.alpha = 0f;
 		}
-		base.StartCoroutine(this.Destroy2Sec());
+		base.StartCoroutine(this.DelayedPowercount());
 		this.powercount();
 		this.cart();
 	}
@@ -958,7 +958,7 @@ public class PowerButton : MonoBehaviour
 		}
 	}
 
-	private IEnumerator Destroy2Sec()
+	private IEnumerator DelayedPowercount()
 	{
 		float showTime = Time.realtimeSinceStartup + 1f;
 		while (Time.realtimeSinceStartup < showTime)

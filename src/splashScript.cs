@@ -21,7 +21,7 @@ public class splashScript : MonoBehaviour {
 	public Advertisement ads;
 	// Use this for initialization
 	void Start () {
-		StartCoroutine (count ());
+		StartCoroutine (SplashSequence ());
 	}
 	
 	// Update is called once per frame
@@ -29,7 +29,7 @@ public class splashScript : MonoBehaviour {
 
 	}
 
-	IEnumerator count()
+	IEnumerator SplashSequence()
 	{
 		float AdLoadTime = Time.realtimeSinceStartup + 0.3f;
 		float GameSplashTime = Time.realtimeSinceStartup + 4.0f;
