@@ -10,20 +10,20 @@ public class ArmorScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		cuba = GameObject.FindGameObjectWithTag("cuba");
-		n = 0;
+		timer = 0;
 		camAudio = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
 	}
-	float n;
+	float timer;
 	public GameObject blast1;
 	// Update is called once per frame
 	void Update () {
 
 		transform.position = cuba.gameObject.transform.position;
-		n+= 1*Time.deltaTime;
+		timer+= 1*Time.deltaTime;
 		
-		if((int)n==PlayerPrefs.GetInt("powerdef2")){
+		if((int)timer==PlayerPrefs.GetInt("powerdef2")){
 			
-			n = 0;
+			timer = 0;
 			Destroy(this.gameObject);
 		}
 	}

@@ -6,24 +6,24 @@ public class BigBang : MonoBehaviour
     public GameObject parentu;
     public AudioSource camAudio;
     public AudioClip bombClip;
-    bool count;
-    float n;
+    bool counting;
+    float timer;
     // Use this for initialization
     void Start()
     {
-     n = 0;
+     timer = 0;
         camAudio = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
     }
     // Update is called once per frame
    void Update()
     {
-        if (count)
+        if (counting)
         {
-            n += 1 * Time.deltaTime;
-            if (n > 0.7f)
+            timer += 1 * Time.deltaTime;
+            if (timer > 0.7f)
             {
-                n = 0;
-                count = false;
+                timer = 0;
+                counting = false;
                 Destroy(parentu);
             }
         }
@@ -34,7 +34,7 @@ public class BigBang : MonoBehaviour
         {
             camAudio.PlayOneShot(bombClip);
             Destroy(other.gameObject);
-            count = true;
+            counting = true;
             Instantiate(blast1, other.transform.position, Quaternion.identity);
 
         }

@@ -17,7 +17,7 @@ public class Enem1Move : MonoBehaviour {
 	private Vector3 endPos;
 	private Vector3 startScale;
 	private Vector3 endScale;
-	private float n;
+	private float jumpTimer;
     public AudioSource audio;
     public AudioClip hmm;
     // Use this for initialization
@@ -34,10 +34,10 @@ public class Enem1Move : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-		n+=1f*Time.deltaTime;
-		if(n>1f){
+		jumpTimer+=1f*Time.deltaTime;
+		if(jumpTimer>1f){
 			currentScaleTime=0;
-			n=0;
+			jumpTimer=0;
 			StartCoroutine (Jump ());
 		}
 		if(firstInp){

@@ -13,11 +13,11 @@ public class PowerButton : MonoBehaviour
 
 	private bool pa2;
 
-	private float m;
+	private float pd2Time;
 
-	private float n;
+	private float pd1Time;
 
-	private float o;
+	private float pa2Time;
 
 	public GameObject armor;
 
@@ -183,9 +183,9 @@ public class PowerButton : MonoBehaviour
 
 	private void Start()
 	{
-		this.n = 0f;
-		this.m = 0f;
-		this.o = 0f;
+		this.pd1Time = 0f;
+		this.pd2Time = 0f;
+		this.pa2Time = 0f;
 		if (PlayerPrefs.GetInt("warriorlock") == 0)
 		{
 			this.warriorbutton.image.overrideSprite = this.lockSprite;
@@ -367,31 +367,31 @@ public class PowerButton : MonoBehaviour
 	{
 		if (this.pd1)
 		{
-			this.n += 1f * Time.deltaTime;
-			if ((int)this.n == PlayerPrefs.GetInt("powerdef1"))
+			this.pd1Time += 1f * Time.deltaTime;
+			if ((int)this.pd1Time == PlayerPrefs.GetInt("powerdef1"))
 			{
 				this.cam.dir = 0.02f;
 				this.pd1 = false;
-				this.n = 0f;
+				this.pd1Time = 0f;
 			}
 		}
 		if (this.pd2)
 		{
-			this.m += 1f * Time.deltaTime;
-			if ((int)this.m == PlayerPrefs.GetInt("powerdef2"))
+			this.pd2Time += 1f * Time.deltaTime;
+			if ((int)this.pd2Time == PlayerPrefs.GetInt("powerdef2"))
 			{
 				this.pd2 = false;
-				this.m = 0f;
+				this.pd2Time = 0f;
 				this.pd2button.interactable = true;
 			}
 		}
 		if (this.pa2)
 		{
-			this.o += 1f * Time.deltaTime;
-			if (this.o > 0.3f)
+			this.pa2Time += 1f * Time.deltaTime;
+			if (this.pa2Time > 0.3f)
 			{
 				this.pa2 = false;
-				this.o = 0f;
+				this.pa2Time = 0f;
 				this.directional.intensity = 1.3f;
 			}
 		}
@@ -418,7 +418,7 @@ public class PowerButton : MonoBehaviour
 			PlayerPrefs.SetInt("timercount", PlayerPrefs.GetInt("timercount") - 1);
 			this.cam.dir = 0.008f;
 			this.pd1 = true;
-			this.n = 0f;
+			this.pd1Time = 0f;
 		}
 		this.powercount();
 	}

@@ -1,9 +1,9 @@
 /*
  * Moves the warrior forward in timed hops and destroys it along with any enemy it touches. Update
- * adds elapsed time to n and starts Jump each time n passes 0.5 seconds. Jump waits about 0.2
- * seconds of real time, then sets endPos one unit up and one unit right. It restarts the hop from
- * the current position only when the previous hop has reached its end. Update then moves the
- * warrior along the curve ac once firstInp is set.
+ * adds elapsed time to jumpTimer and starts Jump each time jumpTimer passes 0.5 seconds. Jump waits
+ * about 0.2 seconds of real time, then sets endPos one unit up and one unit right. It restarts the
+ * hop from the current position only when the previous hop has reached its end. Update then moves
+ * the warrior along the curve ac once firstInp is set.
  */
 using UnityEngine;
 using System.Collections;
@@ -30,7 +30,7 @@ public class Warrior : MonoBehaviour {
 
 	Vector3 startScale;
 	Vector3 endScale;
-	float n;
+	float jumpTimer;
 	public GameObject blast1;
 
 	public AudioSource camAudio;
@@ -46,10 +46,10 @@ public class Warrior : MonoBehaviour {
 
 
 	void Update () {
-		n += 1 * Time.deltaTime;
-		if (n > 0.5f) {		
+		jumpTimer += 1 * Time.deltaTime;
+		if (jumpTimer > 0.5f) {		
 			currentScaleTime = 0;
-			n=0;
+			jumpTimer=0;
 			StartCoroutine (Jump());
 		}
 			
