@@ -17,7 +17,7 @@ public class CameraFollow : MonoBehaviour
     public GameManager gameMAn;
     public Transform target;
 
-    float yVelocity;
+    float zVelocity;
     float newPosition;
     public Animator gotcoins;
     public Text gotText;
@@ -49,7 +49,7 @@ public class CameraFollow : MonoBehaviour
         cubaM = cuba.GetComponentInParent<cubamove>();
         cuba.SetActive(true);
         gameMAn = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
-        newPosition = Mathf.SmoothDamp(transform.position.z, cuba.transform.position.z + 8, ref yVelocity, smoothTime);
+        newPosition = Mathf.SmoothDamp(transform.position.z, cuba.transform.position.z + 8, ref zVelocity, smoothTime);
 
     }
     void Update()
@@ -61,7 +61,7 @@ public class CameraFollow : MonoBehaviour
         {
             if (cuba.transform.position.z < 4)
             {
-                newPosition = Mathf.SmoothDamp(transform.position.z, cuba.transform.position.z + 8, ref yVelocity, smoothTime);
+                newPosition = Mathf.SmoothDamp(transform.position.z, cuba.transform.position.z + 8, ref zVelocity, smoothTime);
 
             }
         }

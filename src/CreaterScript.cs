@@ -19,48 +19,48 @@ public class CreaterScript : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other){
 		if (other.tag == "GreenCreate") {
-			int a =Random.Range (1, 5);
-			if(a==1){
+			int roll =Random.Range (1, 5);
+			if(roll==1){
 				Instantiate (coins, new Vector3 (other.transform.position.x, other.transform.position.y, Random.Range (-10, 11)), Quaternion.identity);
 			}
 			
-			if(a==2){
+			if(roll==2){
 				Instantiate (Enemy1, new Vector3 (other.transform.position.x, other.transform.position.y-1, Random.Range (-10, 11)), Quaternion.identity);
 			}
-			if(a>2){
+			if(roll>2){
                 Instantiate (Enemy5, new Vector3 (other.transform.position.x, other.transform.position.y , 0), Quaternion.identity);
 			}
 		}
 
 		if (other.tag == "SkyCreate") {
-			int a =Random.Range (1, 5);
-			if(a==1){
+			int roll =Random.Range (1, 5);
+			if(roll==1){
 				Instantiate (coins, new Vector3 (other.transform.position.x, other.transform.position.y, Random.Range (-10, 11)), Quaternion.identity);
 			}
 			
-			if(a==2){
+			if(roll==2){
 				Instantiate (Enemy2, new Vector3 (other.transform.position.x+1, other.transform.position.y-0.3f, 0), Quaternion.identity);
 			}
-			if(a==3){
+			if(roll==3){
 				Instantiate (Enemy3, new Vector3 (other.transform.position.x+1, other.transform.position.y-0.3f, 0), Quaternion.identity);
 			}
-			if(a>3){
+			if(roll>3){
 				Instantiate (Enemy4, new Vector3 (other.transform.position.x+1, other.transform.position.y-0.3f, 0), Quaternion.identity);
 			}
 		}
 		if (other.tag == "YellowCreate") {
-			int a =Random.Range (1, 5);
-			if(a==1){
+			int roll =Random.Range (1, 5);
+			if(roll==1){
 				Instantiate (coins, new Vector3 (other.transform.position.x, other.transform.position.y, Random.Range (-10, 11)), Quaternion.identity);
 			}
 			
-			if(a==2){
+			if(roll==2){
 				Instantiate (Enemy1, new Vector3 (other.transform.position.x, other.transform.position.y-1, Random.Range (-10, 11)), Quaternion.identity);
 			}
-			if(a==3){
+			if(roll==3){
 				Instantiate (Enemy1_1, new Vector3 (other.transform.position.x, other.transform.position.y-1, Random.Range (-10, 11)), Quaternion.identity);
 			}
-			if(a>3){
+			if(roll>3){
 				Instantiate (Enemy5, new Vector3 (other.transform.position.x, other.transform.position.y , 0), Quaternion.identity);
 			}
 		}

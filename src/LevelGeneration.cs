@@ -5,8 +5,8 @@ public class LevelGeneration : MonoBehaviour {
 	public GameObject Ladder1;
 	public GameObject Ladder2;
 	public cubamove cubaM;
-	int firstRand;
-	int secondRand;
+	int ladderKind;
+	int ladderCount;
 	int distPlayer=13;
 	int heightPlayer=13;
 	Vector3 intPos=new Vector3(0,0,0);
@@ -20,12 +20,12 @@ public class LevelGeneration : MonoBehaviour {
 		if (cubaM.tap==true || cubaM.up == true) {
 			cubaM.tap=false;
 			cubaM.up=false;
-			firstRand=Random.Range (1,4);
+			ladderKind=Random.Range (1,4);
 			
-			if(firstRand==1){
-				secondRand=Random.Range (1,5);
+			if(ladderKind==1){
+				ladderCount=Random.Range (1,5);
           
-				for(int i=0;i<secondRand;i++){
+				for(int i=0;i<ladderCount;i++){
 					intPos= new Vector3 (distPlayer, heightPlayer,0);
 					distPlayer++;
 					heightPlayer++;
@@ -35,10 +35,10 @@ public class LevelGeneration : MonoBehaviour {
 				}
 			}
 			
-			if(firstRand==2){
-				secondRand=Random.Range (1,5);
+			if(ladderKind==2){
+				ladderCount=Random.Range (1,5);
          
-				for(int i=0;i<secondRand;i++){
+				for(int i=0;i<ladderCount;i++){
 					intPos= new Vector3 (distPlayer, heightPlayer,0);
 					distPlayer++;
 					heightPlayer++;
@@ -48,10 +48,10 @@ public class LevelGeneration : MonoBehaviour {
 				}
 			}
 			
-			if(firstRand==3){
-				secondRand=Random.Range (1,5);
+			if(ladderKind==3){
+				ladderCount=Random.Range (1,5);
         
-				for(int i=0;i<secondRand;i++){
+				for(int i=0;i<ladderCount;i++){
 					intPos= new Vector3 (distPlayer, heightPlayer,0);
 					distPlayer++;
 					heightPlayer++;

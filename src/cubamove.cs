@@ -28,7 +28,7 @@ public class cubamove : MonoBehaviour
 	public float scaleSpeed = 3;
 	public float scaleChange = 0.1f;
 	public bool donotmove;
-	 Vector2 startPoss;
+	 Vector2 swipeStart;
 	public float minSwipeDistX;
 	public float minSwipeDistY;
 	
@@ -70,7 +70,7 @@ public class cubamove : MonoBehaviour
 				Touch touch = Input.touches[0];
 				switch(touch.phase){
 				case TouchPhase.Began:
-					startPoss = touch.position;
+					swipeStart = touch.position;
 					currentScaleTime = 0;
 					break;
 				case TouchPhase.Moved:
@@ -89,12 +89,12 @@ public class cubamove : MonoBehaviour
 						
 						endScale = new Vector3(1,1,1);
 					}
-					var swipeDistHorizontal = (new Vector3(touch.position.x,0,0) - new Vector3(startPoss.x,0,0)).magnitude;
-					var swipeDistVertical = (new Vector3(0,touch.position.y,0) - new Vector3(0,startPoss.y,0)).magnitude;
+					var swipeDistHorizontal = (new Vector3(touch.position.x,0,0) - new Vector3(swipeStart.x,0,0)).magnitude;
+					var swipeDistVertical = (new Vector3(0,touch.position.y,0) - new Vector3(0,swipeStart.y,0)).magnitude;
 					if(swipeDistHorizontal > swipeDistVertical)//////HORIZONTAL/////////
 					{
 						if(swipeDistHorizontal > minSwipeDistX){
-							var swipeValueX = Mathf.Sign(touch.position.x-startPoss.x);
+							var swipeValueX = Mathf.Sign(touch.position.x-swipeStart.x);
 							if(swipeValueX > 0 && transform.position==endPos){
 								if(this.transform.position.z>-10){
 									if(PlayerPrefs.GetInt("tutright")==0){
@@ -120,7 +120,7 @@ public class cubamove : MonoBehaviour
 					else if(swipeDistHorizontal < swipeDistVertical)
 					{
 						if(swipeDistVertical > minSwipeDistY){
-							var swipeValueY = Mathf.Sign(touch.position.y-startPoss.y);
+							var swipeValueY = Mathf.Sign(touch.position.y-swipeStart.y);
 							if(swipeValueY > 0 && transform.position==endPos){
 								up =true;
 								cubaAudio.PlayOneShot(jump);
