@@ -47,7 +47,7 @@ public class Enemy2die : MonoBehaviour {
 			cubaM.donotmove=true;
 			cam.dir=0f;
             other.transform.localScale = new Vector3(1, 0.1f , 2);
-            other.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            other.transform.position = transform.position;
 			gameMAn.cubadie=true;
 			
 		}

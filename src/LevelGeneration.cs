@@ -29,8 +29,7 @@ public class LevelGeneration : MonoBehaviour {
 					intPos= new Vector3 (distPlayer, heightPlayer,0);
 					distPlayer++;
 					heightPlayer++;
-					GameObject ladderClone;
-					ladderClone= Instantiate(Ladder)as GameObject;
+					GameObject ladderClone= Instantiate(Ladder)as GameObject;
 					ladderClone.transform.position=intPos;
 				}
 			}
@@ -42,8 +41,7 @@ public class LevelGeneration : MonoBehaviour {
 					intPos= new Vector3 (distPlayer, heightPlayer,0);
 					distPlayer++;
 					heightPlayer++;
-					GameObject ladderClone;
-					ladderClone= Instantiate(Ladder1)as GameObject;
+					GameObject ladderClone= Instantiate(Ladder1)as GameObject;
 					ladderClone.transform.position=intPos;
 				}
 			}
@@ -55,8 +53,7 @@ public class LevelGeneration : MonoBehaviour {
 					intPos= new Vector3 (distPlayer, heightPlayer,0);
 					distPlayer++;
 					heightPlayer++;
-					GameObject ladderClone;
-					ladderClone= Instantiate(Ladder2)as GameObject;
+					GameObject ladderClone= Instantiate(Ladder2)as GameObject;
 					ladderClone.transform.position=intPos;
 				}
 			}

@@ -565,37 +565,37 @@ public class PowerButton : MonoBehaviour
 			if (PlayerPrefs.GetInt("bomblevel") == 0)
 			{
 				PlayerPrefs.SetInt("bombcount", PlayerPrefs.GetInt("bombcount") - 1);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
 			}
 			else if (PlayerPrefs.GetInt("bomblevel") == 1)
 			{
 				PlayerPrefs.SetInt("bombcount", PlayerPrefs.GetInt("bombcount") - 1);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 5f, this.cuba.transform.position.y + 6f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 5f, this.cuba.transform.position.y + 6f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
 			}
 			else if (PlayerPrefs.GetInt("bomblevel") == 2)
 			{
 				PlayerPrefs.SetInt("bombcount", PlayerPrefs.GetInt("bombcount") - 1);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 5f, this.cuba.transform.position.y + 6f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 6f, this.cuba.transform.position.y + 7f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 5f, this.cuba.transform.position.y + 6f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 6f, this.cuba.transform.position.y + 7f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
 			}
 			else if (PlayerPrefs.GetInt("bomblevel") == 3)
 			{
 				PlayerPrefs.SetInt("bombcount", PlayerPrefs.GetInt("bombcount") - 1);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 1f, this.cuba.transform.position.y + 2f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 7f, this.cuba.transform.position.y + 8f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 5f, this.cuba.transform.position.y + 6f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 6f, this.cuba.transform.position.y + 7f, (float)UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 1f, this.cuba.transform.position.y + 2f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 7f, this.cuba.transform.position.y + 8f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 2f, this.cuba.transform.position.y + 3f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 3f, this.cuba.transform.position.y + 4f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 4f, this.cuba.transform.position.y + 5f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 5f, this.cuba.transform.position.y + 6f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.bomb, new Vector3(this.cuba.transform.position.x + 6f, this.cuba.transform.position.y + 7f, UnityEngine.Random.Range(-9, 9)), Quaternion.identity);
 			}
 		}
 		this.powercount();
@@ -609,7 +609,6 @@ public class PowerButton : MonoBehaviour
 			yield return 0;
 		}
 		this.infoAnim.Play("infogo");
-		yield break;
 	}
 
 	private IEnumerator infotimebuy()
@@ -620,7 +619,6 @@ public class PowerButton : MonoBehaviour
 			yield return 0;
 		}
 		this.infobuyAnim.Play("infogo");
-		yield break;
 	}
 
 	public void bombbuybutton()
@@ -966,6 +964,5 @@ public class PowerButton : MonoBehaviour
 			yield return 0;
 		}
 		this.powercount();
-		yield break;
 	}
 }

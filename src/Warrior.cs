@@ -63,8 +63,7 @@ public class Warrior : MonoBehaviour {
 		
 	}
 	IEnumerator Jump() {
-		float jumpTime = Time.realtimeSinceStartup;
-		jumpTime = Time.realtimeSinceStartup + 0.2f;
+		float jumpTime = Time.realtimeSinceStartup + 0.2f;
 		while(Time.realtimeSinceStartup < jumpTime)
 		{
 			startScale = transform.localScale;
