@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using admofisdk.hwagame.com;
 
-// Jobs 12 to 17, 25 to 27, 29 and 30: menus, gift, leaderboard, ads and the plugin's classes.
+// Menus, gift, leaderboard, ads and the plugin's classes.
 public class MenuTests : Play
 {
     [Fact]

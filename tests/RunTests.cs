@@ -2,8 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5 to 11 and 28: hints, score, the camera's chase, the run's end, level content, coins,
-// enemies and the fade.
+// Hints, score, the camera's chase, the run's end, level content, coins, enemies and the fade.
 public class RunTests : Play
 {
     [Fact]

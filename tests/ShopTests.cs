@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 18 to 24: buying, upgrades and unlocks, and the five powers.
+// Buying, upgrades and unlocks, and the five powers.
 public class ShopTests : Play
 {
     static PowerButton Power { get { return Scene<PowerButton>(); } }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 4: the splash, the first play, starting the run and moving.
+// The splash, the first play, starting the run and moving.
 public class StartTests : Play
 {
     [Fact]
